@@ -40,6 +40,7 @@ public class AdInitialization : MonoBehaviour {
 			AdsManager.AdmobBannerIdBottomLeft = AdmobBannerIdBottomLeft.Trim ();
 
 			AdsManager.AdmobBannerIdBottmRight = AdmobBannerIdBottomRight.Trim ();
+			AdsManager.AdmobInterstitialId = AdmobInterstitialId.Trim ();
 
 			AdsManager.FacebookInterstitialId = FacebookInterstitialId.Trim ();
 			AdsManager.FacebookBannerId = FacebookBannerId.Trim ();
@@ -55,7 +56,9 @@ public class AdInitialization : MonoBehaviour {
 			AdsManager.Instance.InitAppLovin (AppLovin_sdk_Key.Trim ());
 			AdsManager.Instance.LoadAppLovinInterstitial ();
 			AdsManager.Instance.LoadAppLovinRewardedVideo ();
+			AdsManager.Instance.InitStartAppInterstitial (StartappId.Trim ());
 			AdsManager.Instance.LoadFacebookInterstitial ();
+			AdsManager.Instance.LoadAdmobInterstitial ();
 			Invoke ("ShowGameLoading",loadingtime-2f);
 		} else {
 			loadingtime = 2f;

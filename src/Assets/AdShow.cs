@@ -61,6 +61,7 @@ public class AdShow : MonoBehaviour {
 
 	public void ShowInterstitial()
 	{
+		AdsManager.Instance.ShowGameLoadingAds ();
 	}
 
 	void ShowNextLevel()

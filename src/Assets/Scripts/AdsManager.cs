@@ -51,6 +51,15 @@ public class AdsManager : MonoBehaviour
 		{
 			_instance = this;
 			DontDestroyOnLoad(this);
+
+			rewardBasedVideo = RewardBasedVideoAd.Instance;
+			rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+			rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+			rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+			rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+			rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+			rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+			rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
 		}
 		else
 		{
@@ -61,7 +70,7 @@ public class AdsManager : MonoBehaviour
 		AppLovin.SetUnityAdListener(gameObject.name);
 	}
 
-	StartAppWrapper.AdEventListener adEventListener;
+	StartAppWrapper.AdEventListener adEventListener = new AdEventListenerImplementation();
 	StartAppWrapper.VideoListener videoListener;
 
 	//admob banner
@@ -502,7 +511,8 @@ public class AdsManager : MonoBehaviour
 	{
 		//Hide Banner
 
-		bannerViewTopLeft.Hide();
+		if (bannerViewTopLeft != null)
+			bannerViewTopLeft.Hide();
 
 
 	}
@@ -512,7 +522,8 @@ public class AdsManager : MonoBehaviour
 		//Hide Banner
 
 
-		bannerViewTopRight.Hide();
+		if (bannerViewTopRight != null)
+			bannerViewTopRight.Hide();
 
 	}
 
@@ -520,7 +531,8 @@ public class AdsManager : MonoBehaviour
 	{
 		//Hide Banner
 
-		bannerViewLeft.Hide();
+		if (bannerViewLeft != null)
+			bannerViewLeft.Hide();
 
 
 	}
@@ -530,7 +542,8 @@ public class AdsManager : MonoBehaviour
 		//Hide Banner
 
 
-		bannerViewRight.Hide();
+		if (bannerViewRight != null)
+			bannerViewRight.Hide();
 
 	}
 
