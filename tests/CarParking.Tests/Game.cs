@@ -29,6 +29,12 @@ public abstract class Game : IDisposable
     {
         Boot();
         Host.Frame();
+        Go(scene);
+    }
+
+    // Loads a scene and runs its first frame.
+    protected static void Go(string scene)
+    {
         Application.LoadLevel(scene);
         Host.Frame();
         Host.Frame();
