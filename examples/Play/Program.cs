@@ -49,12 +49,12 @@ public static class Program
         {
             case "wait": Host.Run(float.Parse(rest, CultureInfo.InvariantCulture)); break;
             case "key": Host.Hold(Enum.Parse<KeyCode>(rest, true)); Host.Frame(); break;
-            case "enter": case "leave": case "hit": Touch(words[0], rest); Host.Frame(); break;
-            case "ad": Stubs.Ads.Close(rest); Host.Frame(); break;
+            case "enter": case "leave": case "hit": Host.Frame(() => Touch(words[0], rest)); break;
+            case "ad": Host.Frame(() => Stubs.Ads.Close(rest)); break;
             case "net": Application.internetReachability = rest == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
             case "path": Path(rest); break;
             case "show": foreach (KeyValuePair<string, string> entry in State()) output.WriteLine(entry.Key + ": " + entry.Value); break;
-            default: Press(words[0], rest); Host.Frame(); break;
+            default: Host.Frame(() => Press(words[0], rest)); break;
         }
     }
 
@@ -98,13 +98,14 @@ public static class Program
         foreach (string shape in Gizmos.Drawn) output.WriteLine("[gizmo] " + shape);
     }
 
-    // The active scene, the time scale, the prefs, the ads on screen and each object of the scene.
+    // The active scene, the time scale, the network, the prefs, the ads on screen and each object of the scene.
     static Dictionary<string, string> State()
     {
         Dictionary<string, string> state = new Dictionary<string, string>
         {
             ["scene"] = Host.SceneName,
             ["timeScale"] = Time.timeScale.ToString(CultureInfo.InvariantCulture),
+            ["network"] = Application.internetReachability.ToString(),
         };
         foreach (KeyValuePair<string, object> pref in Host.Prefs.OrderBy(p => p.Key)) state["pref " + pref.Key] = pref.Value.ToString();
         foreach (string ad in Stubs.Ads.Banners.Append(Stubs.Ads.OnScreen).Where(a => a != null)) state["ad " + ad] = "on screen";

@@ -73,9 +73,10 @@ namespace UnityEngine
             for (int i = 0; i < Math.Round(seconds / FrameTime) && !Quitting; i++) Frame();
         }
 
-        // One frame: every Start due, every Update, the Invokes and coroutines whose time has
-        // come (in scaled time), then destroys and a scene load asked for during the frame.
-        public static void Frame()
+        // One frame: every Start due, the player's input (a button, a key, a touch), every
+        // Update, the Invokes and coroutines whose time has come (in scaled time), then the
+        // destroys and the scene load asked for during the frame.
+        public static void Frame(Action input = null)
         {
             Clock += FrameTime * Time.timeScale;
             List<MonoBehaviour> scripts = Live.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -84,6 +85,7 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start");
             }
+            input?.Invoke();
             foreach (MonoBehaviour b in scripts.Where(b => b.enabled && b.started && b.gameObject.activeInHierarchy && !b.destroyed)) Call(b, "Update");
             foreach (Routine r in routines.Where(r => r.wake <= Clock).ToList())
             {

@@ -49,7 +49,6 @@ public abstract class Game : IDisposable
     protected static void Press(string script, string method)
     {
         object target = Host.Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).First(s => s.GetType().Name == script);
-        target.GetType().GetMethod(method).Invoke(target, null);
-        Host.Frame();
+        Host.Frame(() => target.GetType().GetMethod(method).Invoke(target, null));
     }
 }
