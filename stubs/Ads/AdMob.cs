@@ -8,7 +8,7 @@ namespace GoogleMobileAds.Api
 {
     public enum Gender { Unknown, Male, Female }
 
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition { TopLeft, TopRight, BottomLeft, BottomRight }
 
     public class AdSize
     {

@@ -10,7 +10,7 @@ namespace StartApp
         public static string applicationId;
         const string what = "StartApp ad";
 
-        public enum AdMode { AUTOMATIC, FULLPAGE, OFFERWALL, REWARDED_VIDEO, VIDEO }
+        public enum AdMode { AUTOMATIC, REWARDED_VIDEO }
         public enum BannerType { AUTOMATIC, STANDARD, THREED }
         public enum BannerPosition { BOTTOM, TOP }
 

@@ -96,9 +96,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
-
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
         // This object's and its active children's components, depth first.
         public T[] GetComponentsInChildren<T>()
