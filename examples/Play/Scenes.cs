@@ -16,10 +16,10 @@ public static class Scenes
     public static void Register()
     {
         Host.AddScene("Splash", Splash);
-        Host.AddScene("Loading", () => Screen<Loading>());
-        Host.AddScene("Menu", () => Screen<Menu>());
-        Host.AddScene("ModeSelection", () => Screen<ModeSelection>());
-        Host.AddScene("Shop", () => Screen<CarSelection>());
+        Host.AddScene("Loading", Screen<Loading>);
+        Host.AddScene("Menu", Screen<Menu>);
+        Host.AddScene("ModeSelection", Screen<ModeSelection>);
+        Host.AddScene("Shop", Screen<CarSelection>);
         Host.AddScene("PraticeLevelSelection", () => LevelSelection<PracticeLevels>(1));
         Host.AddScene("BasementLevelSelection", () => LevelSelection<BasementLevels>(22));
         Host.AddScene("RoadLevelSelection", () => LevelSelection<RoadLevels>(43));
@@ -40,10 +40,10 @@ public static class Scenes
         Script<AdInitialization>();
     }
 
-    static T Screen<T>() where T : MonoBehaviour, new()
+    static void Screen<T>() where T : MonoBehaviour, new()
     {
         new GameObject("Click").AddComponent<AudioSource>();
-        return Script<T>();
+        Script<T>();
     }
 
     // The level buttons' locks, named by level number, for all but the first level.
@@ -68,14 +68,12 @@ public static class Scenes
     }
 
     // The script on an object of its own name, its Inspector filled before the object wakes.
-    static T Script<T>() where T : MonoBehaviour, new()
+    static void Script<T>() where T : MonoBehaviour, new()
     {
         GameObject go = new GameObject(typeof(T).Name);
         go.SetActive(false);
-        T script = go.AddComponent<T>();
-        Fill(script);
+        Fill(go.AddComponent<T>());
         go.SetActive(true);
-        return script;
     }
 
     static void Fill(MonoBehaviour script)
