@@ -13,6 +13,8 @@ public class AdInitialization : MonoBehaviour {
 	[SerializeField]
 	private string AdmobInterstitialId;
 	[SerializeField]
+	private string AdmobRewardBasedVideoId;
+	[SerializeField]
 	private string UnityId;
 	[SerializeField]
 	private string StartappId;
@@ -41,6 +43,7 @@ public class AdInitialization : MonoBehaviour {
 
 			AdsManager.AdmobBannerIdBottmRight = AdmobBannerIdBottomRight.Trim ();
 			AdsManager.AdmobInterstitialId = AdmobInterstitialId.Trim ();
+			AdsManager.AdmobrewardBasedVideoId = AdmobRewardBasedVideoId.Trim ();
 
 			AdsManager.FacebookInterstitialId = FacebookInterstitialId.Trim ();
 			AdsManager.FacebookBannerId = FacebookBannerId.Trim ();
@@ -59,6 +62,7 @@ public class AdInitialization : MonoBehaviour {
 			AdsManager.Instance.InitStartAppInterstitial (StartappId.Trim ());
 			AdsManager.Instance.LoadFacebookInterstitial ();
 			AdsManager.Instance.LoadAdmobInterstitial ();
+			AdsManager.Instance.LoadAdmobRewardBasedVideo ();
 			Invoke ("ShowGameLoading",loadingtime-2f);
 		} else {
 			loadingtime = 2f;

@@ -18,8 +18,8 @@ public class AdTests : Game
         Host.Run(3.9f);
         Assert.False(AdsTypeAndDefaultSetting.islevelFailed);
         Assert.Equal("", PlayerPrefs.GetString(AdsTypeAndDefaultSetting.playerprefkey));
-        Assert.Equal(new[] { "test-AdmobBannerIdTopLeft", "test-AdmobBannerIdBottomRight", "test-AdmobInterstitialId", "test-FacebookInterstitialId", "test-FacebookBannerId", "test-FacebookNativeIdLeft", "test-FacebookNativeIdRight", "test-StartappId" },
-            new[] { AdsManager.AdmobBannerIdTopLeft, AdsManager.AdmobBannerIdBottmRight, AdsManager.AdmobInterstitialId, AdsManager.FacebookInterstitialId, AdsManager.FacebookBannerId, NativeAdTest_Left.FacebookNativeIdLeft, NativeAdTest_Right.FacebookNativeIdRight, StartAppWrapper.applicationId });
+        Assert.Equal(new[] { "test-AdmobBannerIdTopLeft", "test-AdmobBannerIdBottomRight", "test-AdmobInterstitialId", "test-AdmobRewardBasedVideoId", "test-FacebookInterstitialId", "test-FacebookBannerId", "test-FacebookNativeIdLeft", "test-FacebookNativeIdRight", "test-StartappId" },
+            new[] { AdsManager.AdmobBannerIdTopLeft, AdsManager.AdmobBannerIdBottmRight, AdsManager.AdmobInterstitialId, AdsManager.AdmobrewardBasedVideoId, AdsManager.FacebookInterstitialId, AdsManager.FacebookBannerId, NativeAdTest_Left.FacebookNativeIdLeft, NativeAdTest_Right.FacebookNativeIdRight, StartAppWrapper.applicationId });
         Assert.True(OnScreen("AdMob banner TopLeft"));
         Assert.True(Advertisement.isInitialized && AppLovin.HasPreloadedInterstitial() && AppLovin.IsIncentInterstitialReady());
         foreach (string started in new[] { "Heyzap started with test-HeyzapId", "StartApp ad loaded", "Facebook interstitial loaded", "AdMob interstitial loaded" })
@@ -112,12 +112,14 @@ public class AdTests : Game
         foreach (string[] b in new[] {
             new[] { "ShowInterstitial", "AdMob interstitial" }, new[] { "ShowUnityRewardedVideo", "Unity Ads rewardedVideo" },
             new[] { "ShowAppLovinRewardedVideo", "AppLovin rewarded video" }, new[] { "ShowHeyzapAds", "Heyzap interstitial" },
-            new[] { "ShowFacebookInterstitial", "Facebook interstitial" }, new[] { "ShowStartAppRewardedVideo", "StartApp ad" } })
+            new[] { "ShowFacebookInterstitial", "Facebook interstitial" }, new[] { "ShowStartAppRewardedVideo", "StartApp ad" },
+            new[] { "ShowAdmobRewardBasedVideo", "AdMob rewarded video" } })
         {
             Press("AdShow", b[0]);
             Assert.Equal(b[1], Stubs.Ads.OnScreen);
             Stubs.Ads.Close("watch");
         }
+        Assert.Contains("HandleRewardBasedVideoRewarded event received for 1 reward", Log.ToString());
         Press("AdShow", "ShowLevelPause");
         Assert.Equal("Menu", Host.SceneName);
         Press("AdShow", "Splash");
