@@ -47,9 +47,10 @@ public class AdShow : MonoBehaviour {
 	void Update()
 	{
 		if (!pausepanel.activeSelf) {
+			CancelInvoke ("disablle");
 			return;
 		}
-		if (pausepanel.activeSelf && PlayerPrefs.GetInt ("Ads") == 0) {
+		if (pausepanel.activeSelf && PlayerPrefs.GetInt ("Ads") == 0 && !IsInvoking ("disablle")) {
 			Invoke ("disablle", 5);
 		}
 	}

@@ -41,10 +41,14 @@ public class PracticeLevels : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("ModeSelection");
+            AdsManager.Instance.HideAdmobBannerAtTopLeft();
+            AdsManager.Instance.HideAdmobBannerAtTopRight();
+            AdsManager.Instance.HideAdmobBannerAtBottomLeft();
+            AdsManager.Instance.HideAdmobBannerAtBottomRight();
         }
 
         if (PlayerPrefs.GetInt("lv1") == 1)
@@ -389,6 +393,10 @@ public class PracticeLevels : MonoBehaviour {
         StartCoroutine("levelLoad");
         levelNo = 19;
         print(levelNo);
+        if (PlayerPrefs.GetInt("Removeads")==0)
+        {
+            AdsManager.Instance.ShowAdmobBannerAtTopLeft();
+        }
     }
 
     public void level20()

@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap SDK: ad services are not rebuilt here (see Ads.cs). The
-// interstitial shows once fetched (and is fetched again after it shows, as Heyzap does);
+// interstitial is available and shows once fetched (and is fetched again after it shows, as Heyzap does);
 // the incentivized ad only once fetched, which the game never asks for.
 using Stubs;
 
@@ -15,6 +15,7 @@ namespace Heyzap
     {
         const string what = "Heyzap interstitial";
         public static void Fetch() { Ads.Load(what); }
+        public static bool IsAvailable() { return Ads.IsLoaded(what); }
 
         public static void Show()
         {

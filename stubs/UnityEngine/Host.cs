@@ -22,7 +22,7 @@ namespace UnityEngine
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly List<Object> doomed = new List<Object>();
         static readonly List<Routine> routines = new List<Routine>();
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), heldBefore = new HashSet<KeyCode>();
         static int active = -1;
         static int? pending;
 
@@ -42,7 +42,7 @@ namespace UnityEngine
                 g.destroyed = true;
                 g.components.ForEach(c => c.destroyed = true);
             }
-            Live.Clear(); scenes.Clear(); doomed.Clear(); routines.Clear(); held.Clear();
+            Live.Clear(); scenes.Clear(); doomed.Clear(); routines.Clear(); held.Clear(); heldBefore.Clear();
             active = -1; pending = null; Clock = 0; Quitting = false;
             Time.timeScale = 1;
             PlayerPrefs.prefs.Clear();
@@ -65,8 +65,9 @@ namespace UnityEngine
             EndOfFrame();
         }
 
+        // Holds a key down through the next frame; held in frames in a row, it is pressed once.
         public static void Hold(KeyCode key) { held.Add(key); }
-        internal static bool IsHeld(KeyCode key) { return held.Contains(key); }
+        internal static bool IsPressed(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
 
         public static void Run(float seconds)
         {
@@ -94,6 +95,8 @@ namespace UnityEngine
                 if (r.method != null) Call(r.owner, r.method);
                 else if (r.owner.gameObject.activeInHierarchy) Resume(r);
             }
+            heldBefore.Clear();
+            heldBefore.UnionWith(held);
             held.Clear();
             EndOfFrame();
         }
@@ -117,6 +120,13 @@ namespace UnityEngine
         }
 
         internal static void Schedule(Routine r) { routines.Add(r); }
+
+        // Whether an Invoke of the script's method is queued; cancel drops them.
+        internal static bool Invoking(MonoBehaviour owner, string method, bool cancel)
+        {
+            Predicate<Routine> queued = r => r.owner == owner && r.method == method;
+            return cancel ? routines.RemoveAll(queued) > 0 : routines.Exists(queued);
+        }
 
         internal static void Resume(Routine r)
         {
@@ -213,7 +223,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) { return Host.IsHeld(key); }
+        public static bool GetKeyDown(KeyCode key) { return Host.IsPressed(key); }
     }
 
     public static class Time

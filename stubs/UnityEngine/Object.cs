@@ -152,6 +152,9 @@ namespace UnityEngine
         {
             Host.Schedule(new Host.Routine { owner = this, method = methodName, wake = Host.Clock + time });
         }
+
+        public bool IsInvoking(string methodName) { return Host.Invoking(this, methodName, false); }
+        public void CancelInvoke(string methodName) { Host.Invoking(this, methodName, true); }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -67,12 +67,15 @@ public class AdTests : Game
     [InlineData("quit", "", "Unity Ads video", true)]
     [InlineData("quit", "Unity", "Facebook interstitial", false)]
     [InlineData("quit", "Unity Facebook", "Heyzap interstitial", true)]
+    [InlineData("quit", "Unity Facebook Heyzap", "AppLovin interstitial", true)]
     [InlineData("pause", "Unity", "AdMob interstitial", false)]
     [InlineData("pause", "Unity AdMob", "Facebook interstitial", false)]
     [InlineData("pause", "Unity AdMob Facebook", "Heyzap interstitial", true)]
+    [InlineData("pause", "Unity AdMob Facebook Heyzap AppLovin", "StartApp ad", true)]
     [InlineData("failed", "", "Unity Ads video", true)]
     [InlineData("failed", "Unity", "AdMob interstitial", false)]
     [InlineData("failed", "Unity AdMob Facebook", "Heyzap interstitial", true)]
+    [InlineData("failed", "Unity AdMob Facebook Heyzap", "AppLovin interstitial", true)]
     public void AdPlacement_ShowsTheFirstNetworkThatFillsThenRunsItsAction(string placement, string noFill, string shown, bool actsAtOnce)
     {
         foreach (string network in noFill.Split(' ', StringSplitOptions.RemoveEmptyEntries)) Stubs.Ads.Fill(network, false);
@@ -135,6 +138,10 @@ public class AdTests : Game
         Host.Run(6);
         Assert.True(Shown("pausepanel"));
         PlayerPrefs.SetInt("Ads", 0);
+        Host.Run(3);
+        Obj("pausepanel").SetActive(false);
+        Host.Frame();
+        Obj("pausepanel").SetActive(true);
         Host.Run(4.9f);
         Assert.True(Shown("pausepanel"));
         Host.Run(0.2f);

@@ -159,9 +159,8 @@ public class ScreenTests : Game
 
     [Theory]
     [InlineData(1, false, true)]
-    [InlineData(19, false, false)]
     [InlineData(1, true, false)]
-    public void PracticeLevels_ShowTheTopBannerWhileLoadingButForLevel19OrWithRemoveads(int level, bool removeAds, bool banner)
+    public void PracticeLevels_ShowTheTopBannerWhileLoadingButNotWithRemoveads(int level, bool removeAds, bool banner)
     {
         if (removeAds) PlayerPrefs.SetInt("Removeads", 1);
         Open("PraticeLevelSelection");

@@ -331,7 +331,7 @@ public class AdsManager : MonoBehaviour
 					LoadFacebookInterstitial();
 					PlayerPrefs.SetString(AdsTypeAndDefaultSetting.playerprefkey, AdType);
 				}
-				else if (!isLoaded)
+				else if (HZInterstitialAd.IsAvailable())
 				{
 					HZInterstitialAd.Show();
 					LoadFacebookInterstitial();
@@ -375,7 +375,7 @@ public class AdsManager : MonoBehaviour
 						LoadFacebookInterstitial();
 						PlayerPrefs.SetString(AdsTypeAndDefaultSetting.playerprefkey, AdType);
 					}
-					else if (!isLoaded)
+					else if (HZInterstitialAd.IsAvailable())
 					{
 						HZInterstitialAd.Show();
 						LoadFacebookInterstitial();
@@ -432,7 +432,7 @@ public class AdsManager : MonoBehaviour
 					LoadFacebookInterstitial();
 					PlayerPrefs.SetString(AdsTypeAndDefaultSetting.playerprefkey, AdsTypeAndDefaultSetting.levelFailed);
 				}
-				else if (!isLoaded)
+				else if (HZInterstitialAd.IsAvailable())
 				{
 					HZInterstitialAd.Show();
 					LoadFacebookInterstitial();
@@ -594,10 +594,10 @@ public class AdsManager : MonoBehaviour
 
 	public void DestroyAdmobNativeExpressAtBottomRight()
 	{
-		//Hide Banner
+		//Destroy Banner
 
 
-		nativeExpressAdViewAtBottomRight.Hide();
+		nativeExpressAdViewAtBottomRight.Destroy();
 
 	}
 
@@ -611,9 +611,9 @@ public class AdsManager : MonoBehaviour
 
 	public void DestroyAdmobNativeExpressAdViewAtBottomLeft()
 	{
-		//Hide Banner
+		//Destroy Banner
 
-		nativeExpressAdViewAtBottomLeft.Hide();
+		nativeExpressAdViewAtBottomLeft.Destroy();
 
 	}
 
@@ -821,6 +821,7 @@ public class AdsManager : MonoBehaviour
 	public void LoadFacebookInterstitial()
 	{
 		interstitialAd = new AudienceNetwork.InterstitialAd(FacebookInterstitialId);
+		AudienceNetwork.InterstitialAd loadingAd = interstitialAd;
 		interstitialAd.Register(this.gameObject);
 		AdSettings.AddTestDevice("TEST_DEVICE_ID");
 		// Set delegates to get notified on results.
@@ -831,7 +832,7 @@ public class AdsManager : MonoBehaviour
 		};
 		interstitialAd.InterstitialAdDidFailWithError = delegate(string error)
 		{
-
+			loadingAd.Dispose();
 		};
 		interstitialAd.InterstitialAdWillLogImpression = delegate()
 		{
@@ -843,6 +844,7 @@ public class AdsManager : MonoBehaviour
 		};
 		interstitialAd.InterstitialAdDidClose = delegate()
 		{
+			loadingAd.Dispose();
 			AdsTypeAndDefaultSetting.AdsClosedEvent();
 		};
 

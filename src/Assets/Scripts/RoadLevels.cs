@@ -62,10 +62,14 @@ public class RoadLevels : MonoBehaviour
 
 	void Update ()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 			Application.LoadLevel("ModeSelection");
+			AdsManager.Instance.HideAdmobBannerAtTopLeft ();
+			AdsManager.Instance.HideAdmobBannerAtTopRight ();
+			AdsManager.Instance.HideAdmobBannerAtBottomLeft();
+			AdsManager.Instance.HideAdmobBannerAtBottomRight ();
 		}	
 		if (PlayerPrefs.GetInt ("lv43") == 1) {
 			l44.SetActive(false);

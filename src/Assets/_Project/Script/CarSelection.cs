@@ -88,7 +88,7 @@ public class CarSelection : MonoBehaviour {
         print(Total);
         TotalCoins.text = Total.ToString();
 
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("Menu");
         }
@@ -424,6 +424,8 @@ public class CarSelection : MonoBehaviour {
             if (Advertisement.IsReady("rewardedVideo")) {
                 var options = new ShowOptions { resultCallback = HandleShowResult };
                 Advertisement.Show("rewardedVideo", options);
+            } else {
+                errorToloadAdd.SetActive(true);
             }
         }
     }

@@ -12,7 +12,7 @@ public class Menu : MonoBehaviour {
         AdsManager.Instance.HideAdmobBannerAtBottomLeft();
     }
     void Update() {
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             exitPanel.SetActive(true);
             buttons.SetActive(false);

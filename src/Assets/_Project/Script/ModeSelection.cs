@@ -9,7 +9,7 @@ public class ModeSelection : MonoBehaviour {
         ausioSource = GameObject.Find("Click");
     }
     void Update() {
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("Menu");
         }
