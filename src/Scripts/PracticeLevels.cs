@@ -43,12 +43,7 @@ public class PracticeLevels : MonoBehaviour {
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
-            Application.LoadLevel("ModeSelection");
-            AdsManager.Instance.HideAdmobBannerAtTopLeft();
-            AdsManager.Instance.HideAdmobBannerAtTopRight();
-            AdsManager.Instance.HideAdmobBannerAtBottomLeft();
-            AdsManager.Instance.HideAdmobBannerAtBottomRight();
+            back();
         }
 
         if (PlayerPrefs.GetInt("lv1") == 1)

@@ -1,6 +1,6 @@
 // Stand-in for the Heyzap SDK: ad services are not rebuilt here (see Ads.cs). The
-// interstitial is available and shows once fetched (and is fetched again after it shows, as Heyzap does);
-// the incentivized ad only once fetched, which the game never asks for.
+// interstitial is available and shows once fetched (and is fetched again after it shows, as
+// Heyzap does); the incentivized ad only once fetched, which the game never asks for.
 using Stubs;
 
 namespace Heyzap

@@ -158,15 +158,15 @@ public class ScreenTests : Game
     }
 
     [Theory]
-    [InlineData(1, false, true)]
-    [InlineData(1, true, false)]
-    public void PracticeLevels_ShowTheTopBannerWhileLoadingButNotWithRemoveads(int level, bool removeAds, bool banner)
+    [InlineData(false)]
+    [InlineData(true)]
+    public void PracticeLevels_ShowTheTopBannerWhileLoadingButNotWithRemoveads(bool removeAds)
     {
         if (removeAds) PlayerPrefs.SetInt("Removeads", 1);
         Open("PraticeLevelSelection");
         AdsManager.Instance.HideAdmobBannerAtTopLeft();
-        Press("PracticeLevels", "level" + level);
-        Assert.Equal(banner, OnScreen("AdMob banner TopLeft"));
+        Press("PracticeLevels", "level1");
+        Assert.Equal(!removeAds, OnScreen("AdMob banner TopLeft"));
     }
 
     [Theory]

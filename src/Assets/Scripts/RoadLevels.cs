@@ -64,12 +64,7 @@ public class RoadLevels : MonoBehaviour
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
-			Application.LoadLevel("ModeSelection");
-			AdsManager.Instance.HideAdmobBannerAtTopLeft ();
-			AdsManager.Instance.HideAdmobBannerAtTopRight ();
-			AdsManager.Instance.HideAdmobBannerAtBottomLeft();
-			AdsManager.Instance.HideAdmobBannerAtBottomRight ();
+			back ();
 		}	
 		if (PlayerPrefs.GetInt ("lv43") == 1) {
 			l44.SetActive(false);
