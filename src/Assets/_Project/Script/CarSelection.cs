@@ -293,7 +293,7 @@ public class CarSelection : MonoBehaviour {
                 a = a - 8000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car2", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
@@ -305,7 +305,7 @@ public class CarSelection : MonoBehaviour {
                 a = a - 10000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car3", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
@@ -317,7 +317,7 @@ public class CarSelection : MonoBehaviour {
                 a = a - 12000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car4", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
@@ -329,7 +329,7 @@ public class CarSelection : MonoBehaviour {
                 a = a - 15000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car5", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
@@ -341,7 +341,7 @@ public class CarSelection : MonoBehaviour {
                 a = a - 17000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car6", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
@@ -354,14 +354,14 @@ public class CarSelection : MonoBehaviour {
                 a = a - 20000;
                 PlayerPrefs.SetInt("TotalScore", a);
                 PlayerPrefs.SetInt("car7", 1);
-                StartCoroutine("my_method");
+                StartCoroutine("showPurchaseSuccess");
 
             } else {
                 unAableToPurchase.SetActive(true);
             }
         }
     }
-    IEnumerator my_method() {
+    IEnumerator showPurchaseSuccess() {
         purchasesccessfully.SetActive(true);
         yield return new WaitForSeconds(2);
         buy.SetActive(false);
