@@ -319,7 +319,7 @@ public class PracticeModeController : MonoBehaviour
             if ( scroerBool == true)
             {
                 totalRewardCoins = 1000;
-                LevelScore.text = string.Empty + (totalRewardCoins).ToString();
+                LevelScore.text = totalRewardCoins.ToString();
                 prefabScorer = prefabScorer + totalRewardCoins;
                 PlayerPrefs.SetInt( "TotalScore", prefabScorer);
                 scroerBool = false;
